@@ -147,9 +147,13 @@ namespace ExcelUtil
                 int column=1;
                 int hspac=0;
                 int vspac=0;
-                // A column count of 0 from the box would make the modulo and division above throw,
-                // since only empty or non-numeric text falls back to the default.
+                // A column count below 1 falls back to the default, as empty or non-numeric text
+                // does, since 0 would make the modulo and division below throw.
                 column = PramCheck(columnsBox.Text,1);
+                if (column < 1)
+                {
+                    column = 1;
+                }
                 // The box named rowsBox is labelled as the column gap, and gapBox as the row gap.
                 hspac = PramCheck(rowsBox.Text,0);
                 vspac = PramCheck(gapBox.Text,0);
@@ -233,13 +237,16 @@ namespace ExcelUtil
         {
             try
             {
-                WebClient wc = new WebClient();
-                string html = wc.DownloadString(urlTextBox.Text);
+                string html;
+                using (WebClient wc = new WebClient())
+                {
+                    html = wc.DownloadString(urlTextBox.Text);
+                }
 
                 List<string> ImgLinks = new List<string>();
-                // The scheme is optional, so relative image paths also match; Distinct removes
-                // repeated links.
-                foreach (var m in Regex.Matches(html, @"(http://|https://|)\S+\.(?i)(jpg|png|gif|bmp){1}"))
+                // The scheme is optional, so relative image paths also match; quotes end a link, so
+                // a quoted attribute's name is not taken into it. Distinct removes repeated links.
+                foreach (var m in Regex.Matches(html, @"(http://|https://|)[^\s""']+\.(?i)(jpg|png|gif|bmp){1}"))
                 {
                     ImgLinks.Add(m.ToString());
                 }
