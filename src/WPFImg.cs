@@ -145,8 +145,8 @@ namespace ExcelUtil
                 //图片插入位置
                 Excel.Range pos = xlApp.ActiveCell;
                 int column=1;
-                int hspac=0;
-                int vspac=0;
+                int columnGap=0;
+                int rowGap=0;
                 // A column count below 1 falls back to the default, as empty or non-numeric text
                 // does, since 0 would make the modulo and division below throw.
                 column = PramCheck(columnsBox.Text,1);
@@ -154,9 +154,8 @@ namespace ExcelUtil
                 {
                     column = 1;
                 }
-                // The box named rowsBox is labelled as the column gap, and gapBox as the row gap.
-                hspac = PramCheck(rowsBox.Text,0);
-                vspac = PramCheck(gapBox.Text,0);
+                columnGap = PramCheck(columnGapBox.Text,0);
+                rowGap = PramCheck(rowGapBox.Text,0);
 
                 string[] del = Directory.GetFiles(FolderBrowserDialog.SelectedPath, "*.*", System.IO.SearchOption.TopDirectoryOnly);
                 IEnumerable<string> query = del.Where(path =>
@@ -176,7 +175,7 @@ namespace ExcelUtil
                     {
                         // Steps down one row plus the row gap; with a gap of 1, rows land two
                         // cells apart.
-                        pos = pos.get_Offset(vspac + 1);
+                        pos = pos.get_Offset(rowGap + 1);
                     }
                     for (int h = 1; h <= column; h++)
                     {
@@ -186,7 +185,7 @@ namespace ExcelUtil
                             {
                                 // Steps right one column plus the column gap, so a gap of 0 puts
                                 // pictures in adjacent cells.
-                                pos = pos.get_Offset(Type.Missing, hspac + 1);
+                                pos = pos.get_Offset(Type.Missing, columnGap + 1);
                             }
                             else if (h == 1 && t == 1)
                             { }
