@@ -48,17 +48,17 @@ namespace ExcelUtil
         public override void UninstallControls() { base.UninstallControls(); }
 
         #region Native AddinExpress designer code, do not change it, if you can
-        private ADXExcelTaskPanesManager excelTaskPanesManager_;
+        private ADXExcelTaskPanesManager excelTaskPanesManager;
         private ADXExcelTaskPanesCollectionItem excelTaskPaneCollectionItem1;
         private System.ComponentModel.IContainer components;
 
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.excelTaskPanesManager_ = new ADXExcelTaskPanesManager(this.components);
+            this.excelTaskPanesManager = new ADXExcelTaskPanesManager(this.components);
             this.excelTaskPaneCollectionItem1 = new AddinExpress.XL.ADXExcelTaskPanesCollectionItem(this.components);
-            this.excelTaskPanesManager_.Items.Add(this.excelTaskPaneCollectionItem1);
-            this.excelTaskPanesManager_.SetOwner(this);
+            this.excelTaskPanesManager.Items.Add(this.excelTaskPaneCollectionItem1);
+            this.excelTaskPanesManager.SetOwner(this);
             this.excelTaskPaneCollectionItem1.AlwaysShowHeader = true;
             this.excelTaskPaneCollectionItem1.Position = ADXExcelTaskPanePosition.Right;
             this.excelTaskPaneCollectionItem1.TaskPaneClassName = "ExcelUtil.IMGPane";

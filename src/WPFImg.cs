@@ -31,8 +31,8 @@ namespace ExcelUtil
 
         private void btnBrowse_Click(object sender, RoutedEventArgs e)
         {
-            FORM.FolderBrowserDialog FolderBrowserDialog = new FORM.FolderBrowserDialog();
-            FORM.DialogResult dialogResult = FolderBrowserDialog.ShowDialog();
+            FORM.FolderBrowserDialog folderBrowserDialog = new FORM.FolderBrowserDialog();
+            FORM.DialogResult dialogResult = folderBrowserDialog.ShowDialog();
             if (dialogResult == FORM.DialogResult.OK)
             {
                 folderPathText.Text = string.Empty;
@@ -40,12 +40,12 @@ namespace ExcelUtil
                 // bound.
                 imageList.ItemsSource = null;
                 imageList.Items.Clear();
-                folderPathText.Text = FolderBrowserDialog.SelectedPath.ToString();
+                folderPathText.Text = folderBrowserDialog.SelectedPath.ToString();
                 //path
-                string[] del = Directory.GetFiles(FolderBrowserDialog.SelectedPath, "*.*", System.IO.SearchOption.TopDirectoryOnly);
+                string[] files = Directory.GetFiles(folderBrowserDialog.SelectedPath, "*.*", System.IO.SearchOption.TopDirectoryOnly);
                 // Filtering is by extension suffix only, in all-lower or all-upper case; mixed
                 // case such as ".Jpg" is skipped.
-                IEnumerable<string> query = del.Where(path =>
+                IEnumerable<string> query = files.Where(path =>
                    IsImage(path)
                     );
                 imageList.ItemsSource = query;
@@ -137,8 +137,8 @@ namespace ExcelUtil
 
         private void btnBrowseAll_Click(object sender, RoutedEventArgs e)
         {
-            FORM.FolderBrowserDialog FolderBrowserDialog = new FORM.FolderBrowserDialog();
-            FORM.DialogResult dialogResult = FolderBrowserDialog.ShowDialog();
+            FORM.FolderBrowserDialog folderBrowserDialog = new FORM.FolderBrowserDialog();
+            FORM.DialogResult dialogResult = folderBrowserDialog.ShowDialog();
             if (dialogResult == FORM.DialogResult.OK)
             {
                 Excel.Worksheet ws = xlApp.ActiveSheet as Excel.Worksheet;
@@ -149,16 +149,16 @@ namespace ExcelUtil
                 int rowGap=0;
                 // A column count below 1 falls back to the default, as empty or non-numeric text
                 // does, since 0 would make the modulo and division below throw.
-                column = PramCheck(columnsBox.Text,1);
+                column = ParamCheck(columnsBox.Text,1);
                 if (column < 1)
                 {
                     column = 1;
                 }
-                columnGap = PramCheck(columnGapBox.Text,0);
-                rowGap = PramCheck(rowGapBox.Text,0);
+                columnGap = ParamCheck(columnGapBox.Text,0);
+                rowGap = ParamCheck(rowGapBox.Text,0);
 
-                string[] del = Directory.GetFiles(FolderBrowserDialog.SelectedPath, "*.*", System.IO.SearchOption.TopDirectoryOnly);
-                IEnumerable<string> query = del.Where(path =>
+                string[] files = Directory.GetFiles(folderBrowserDialog.SelectedPath, "*.*", System.IO.SearchOption.TopDirectoryOnly);
+                IEnumerable<string> query = files.Where(path =>
                     IsImage(path)
                     );
                 List<String> pathList = query.ToList();
@@ -217,7 +217,7 @@ namespace ExcelUtil
         /// <param name="input"></param>
         /// <param name="defaultValue"></param>
         /// <returns></returns>
-        private int PramCheck(string input,int defaultValue)
+        private int ParamCheck(string input,int defaultValue)
         {
             int value = 0;
             if (string.IsNullOrEmpty(input))
@@ -242,17 +242,17 @@ namespace ExcelUtil
                     html = wc.DownloadString(urlTextBox.Text);
                 }
 
-                List<string> ImgLinks = new List<string>();
+                List<string> imgLinks = new List<string>();
                 // The scheme is optional, so relative image paths also match; quotes end a link, so
                 // a quoted attribute's name is not taken into it. Distinct removes repeated links.
                 foreach (var m in Regex.Matches(html, @"(http://|https://|)[^\s""']+\.(?i)(jpg|png|gif|bmp){1}"))
                 {
-                    ImgLinks.Add(m.ToString());
+                    imgLinks.Add(m.ToString());
                 }
-                IEnumerable<string> del = ImgLinks.Distinct();
+                IEnumerable<string> distinctLinks = imgLinks.Distinct();
                 imageList.ItemsSource = null;
                 imageList.Items.Clear();
-                imageList.ItemsSource = del;
+                imageList.ItemsSource = distinctLinks;
             }
             catch 
             {
