@@ -40,7 +40,7 @@ namespace ExcelUtil
                 // bound.
                 imageList.ItemsSource = null;
                 imageList.Items.Clear();
-                folderPathText.Text = folderBrowserDialog.SelectedPath.ToString();
+                folderPathText.Text = folderBrowserDialog.SelectedPath;
                 //path
                 string[] files = Directory.GetFiles(folderBrowserDialog.SelectedPath, "*.*", System.IO.SearchOption.TopDirectoryOnly);
                 // Filtering is by extension suffix only, in all-lower or all-upper case; mixed
@@ -130,7 +130,7 @@ namespace ExcelUtil
                 Excel.Shape sh = ws.Shapes.AddPicture(imgPath, Office.MsoTriState.msoFalse, Office.MsoTriState.msoTrue, float.Parse(Pos.Left.ToString()), float.Parse(Pos.Top.ToString()), float.Parse(Pos.MergeArea.Width.ToString()), float.Parse(Pos.MergeArea.Height.ToString()));                
                 // Value2 of an empty cell is null, so this branch only runs when the displayed
                 // text is non-empty.
-                sh.Name=( Pos.get_End(Excel.XlDirection.xlToLeft).Value2).ToString();
+                sh.Name=Pos.get_End(Excel.XlDirection.xlToLeft).Value2.ToString();
             }
 
         }
